@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public class ClassBuffInfo
+    {
+        public ClassBuffInfo() { }
+    }
+}
