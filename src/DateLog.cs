@@ -59,7 +59,7 @@ public class DateLog : IDisposable
         if (this.FileWriter == null)
             return false;
 
-        string line = dateTime.ToString("hh:mm:ss", CultureInfo.CurrentCulture) + " " + logText;
+        string line = dateTime.ToString("HH:mm:ss", CultureInfo.CurrentCulture) + " " + logText;
         if (withCRLF)
             this.FileWriter.WriteLineAsync(line);
         else
