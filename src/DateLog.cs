@@ -61,9 +61,9 @@ public class DateLog : IDisposable
 
         string line = dateTime.ToString("HH:mm:ss", CultureInfo.CurrentCulture) + " " + logText;
         if (withCRLF)
-            this.FileWriter.WriteLineAsync(line);
+            this.FileWriter.WriteLine(line);
         else
-            this.FileWriter.WriteAsync(line);
+            this.FileWriter.Write(line);
         this.FileWriter.Flush();
 
         return true;

@@ -18,15 +18,19 @@ public class DateLogTests
             string before = DateTime.Now.ToString("HH:mm:ss");
             Assert.True(log.AddLog("Player1: hello"));
             string after = DateTime.Now.ToString("HH:mm:ss");
+            // Longer than the writer's buffer: the write must end before AddLog flushes.
+            string longText = new string('x', 100000);
+            Assert.True(log.AddLog(longText));
             Assert.True(log.AddLog("Player2: hi", false));
             log.Dispose();
             Assert.False(log.AddLog("after dispose"));
 
             string[] lines = File.ReadAllText(log.Path).Split(Environment.NewLine);
-            Assert.Equal(2, lines.Length);
+            Assert.Equal(3, lines.Length);
             Assert.Contains(lines[0].Substring(0, 8), new[] { before, after });
             Assert.Equal(" Player1: hello", lines[0].Substring(8));
-            Assert.Equal(" Player2: hi", lines[1].Substring(8));
+            Assert.Equal(" " + longText, lines[1].Substring(8));
+            Assert.Equal(" Player2: hi", lines[2].Substring(8));
         }
         finally
         {
