@@ -40,7 +40,10 @@ public class DateLog : IDisposable
     public void Close()
     {
         if (this.FileWriter != null)
+        {
             this.FileWriter.Close();
+            this.FileWriter = null;
+        }
     }
 
     public bool AddLog(string logText, bool withCRLF = true)
@@ -55,7 +58,7 @@ public class DateLog : IDisposable
                 return false;
         }
 
-        // Reached after Dispose, which clears the writer.
+        // Reached after Close or Dispose, which clear the writer, or a failed Create.
         if (this.FileWriter == null)
             return false;
 

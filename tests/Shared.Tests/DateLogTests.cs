@@ -37,4 +37,22 @@ public class DateLogTests
             Directory.Delete(Path.GetDirectoryName(folder), true);
         }
     }
+
+    [Fact]
+    public void AddLogAfterFailedCreateReturnsFalse()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "datelog-" + Guid.NewGuid());
+        try
+        {
+            DateLog log = new DateLog();
+            Assert.True(log.Create("Chat", folder));
+            // A file where the folder should be: the second Create fails after closing the first writer.
+            Assert.False(log.Create("Chat", log.Path));
+            Assert.False(log.AddLog("Player1: hello"));
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
 }
