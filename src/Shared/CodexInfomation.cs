@@ -134,7 +134,7 @@ namespace Shared
             uint itemCount = 0;
             foreach (var item in prog.DeliveredItems)
                 itemCount += item.Count;
-            return (long)itemCount == Ingrediants.Select(c => (int)c.Quantity).Sum();
+            return itemCount == Ingrediants.Select(c => (int)c.Quantity).Sum();
         }
 
 
